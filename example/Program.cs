@@ -81,5 +81,5 @@ public static class Program
 
     static string Tiles(Component[] all) => all.Length == 0 ? "none" : string.Join(" ", all.Select(Tile));
 
-    static string Pips(GameObject[] pips) => new string(pips.Select(p => p.activeSelf ? 'o' : '.').ToArray());
+    public static string Pips(GameObject[] pips) => new string(pips.Select(p => p.activeSelf ? 'o' : '.').ToArray());
 }

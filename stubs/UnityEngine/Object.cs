@@ -165,7 +165,7 @@ namespace UnityEngine
                 {
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        if (!f.Attributes.HasFlag(FieldAttributes.NotSerialized)) f.SetValue(copy, f.GetValue(c));
+                        if (!f.IsDefined(typeof(NonSerializedAttribute))) f.SetValue(copy, f.GetValue(c));
                     }
                 }
             }
