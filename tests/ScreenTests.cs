@@ -40,10 +40,10 @@ public class ScreenTests
         Assert.Equal("06:59", text.text);
 
         timer.timer = 1f;
-        Time.Run(1.5f);
-        Assert.True(GameObject.Find("FadeCanvas").GetComponent<CanvasGroup>().alpha > 0.3f);
+        Time.Run(1.9f);
+        Assert.True(GameObject.Find("FadeCanvas").GetComponent<CanvasGroup>().alpha > 0.9f);
         Assert.Equal("Test", SceneManager.GetActiveScene().name);
-        Time.Run(0.6f);
+        Time.Run(0.2f);
         Assert.Equal("FinalCinematic", SceneManager.GetActiveScene().name);
     }
 

@@ -31,19 +31,11 @@ namespace UnityEngine
         }
 
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Mathf.Clamp01(t);
-
-        public override string ToString() => $"({x}, {y}, {z})";
     }
 
     public struct Vector2
     {
         public float x, y;
-
-        public Vector2(float x, float y)
-        {
-            this.x = x;
-            this.y = y;
-        }
     }
 
     /// <summary>Keeps the Euler angles it was made from; two rotations from the same angles are equal.</summary>

@@ -117,10 +117,9 @@ namespace UnityEngine
         {
             if (!activeInHierarchy) return default(T);
             T found = GetComponent<T>();
-            foreach (Transform child in transform.children)
+            for (int i = 0; found == null && i < transform.children.Count; i++)
             {
-                if (found != null) break;
-                found = child.gameObject.GetComponentInChildren<T>();
+                found = transform.children[i].gameObject.GetComponentInChildren<T>();
             }
             return found;
         }
