@@ -36,9 +36,16 @@ public static class Scenes
         ui.AllCross = Pips(4);
         foreach (GameObject cross in ui.AllCross) cross.SetActive(false);
 
+        Spawner();
+    }
+
+    /// <summary>The wave spawner, with the enemy prefab and spawn points at x = 8, z = 0, 2, 4.</summary>
+    public static Spawner Spawner()
+    {
         Spawner spawner = Make("Spawner").AddComponent<Spawner>();
         spawner.prefab = Enemy();
         spawner.spawns = new[] { 0, 2, 4 }.Select(z => Make("Spawn", 8, Constants.zero + .25f, z).transform).ToArray();
+        return spawner;
     }
 
     /// <summary>The "FinalCinematic" scene: the closing text, the credits and the fade to the menu.</summary>

@@ -38,9 +38,7 @@ public class EnemyTests
         Play.Scene(() =>
         {
             timer = Scenes.Timer(420f, false);
-            Spawner spawner = Scenes.Make("Spawner").AddComponent<Spawner>();
-            spawner.prefab = Scenes.Enemy();
-            spawner.spawns = new[] { 0, 2, 4 }.Select(z => Scenes.Make("Spawn", 8f, .25f, z).transform).ToArray();
+            Scenes.Spawner();
         });
         Time.Run(12f);
         Assert.Empty(Object.FindObjectsOfType<EnemyHealth>());

@@ -152,8 +152,7 @@ namespace UnityEngine
         internal GameObject Clone(Transform parent)
         {
             GameObject clone = new GameObject(name) { tag = tag, active = active };
-            clone.transform.parent = parent;
-            parent?.children.Add(clone.transform);
+            clone.transform.SetParent(parent);
             clone.transform.localPosition = transform.localPosition;
             clone.transform.localScale = transform.localScale;
             clone.transform.rotation = transform.rotation;
