@@ -45,9 +45,8 @@ public class Timer : MonoBehaviour
             GetComponent<Text>().text = "00:00";
         }
 
-        // On reaching zero this branch runs again every frame, starting a new WaitBeforeEnd each
-        // frame until the scene loads.
-        if (timer <= 0f) {
+        // On reaching zero this branch runs once: it fades out and loads the cinematic a second later.
+        if (timer <= 0f && !timeOut) {
             timeOut = true;
 
             timer = 0.0f;
