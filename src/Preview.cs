@@ -25,13 +25,13 @@ public class Preview : MonoBehaviour
         if(Constants.Tic) {
             device = InputManager.ActiveDevice;
 
-            if(Input.GetAxis("Horizontal") < -0.2f || (float)device.LeftStickX < -0.4f || (float)device.RightStickX < -0.4f) {
+            if(Input.GetAxis("Horizontal") < -0.2f || device.LeftStickX < -0.4f || device.RightStickX < -0.4f) {
                  activate(1);
-            } else if(Input.GetAxis("Horizontal") > 0.2f || (float)device.LeftStickX > 0.4f || (float)device.RightStickX > 0.4f) {
+            } else if(Input.GetAxis("Horizontal") > 0.2f || device.LeftStickX > 0.4f || device.RightStickX > 0.4f) {
                  activate(2);
-            } else if(Input.GetAxis("Vertical") < -0.2f || (float)device.LeftStickY < -0.4f || (float)device.RightStickY < -0.4f) {
+            } else if(Input.GetAxis("Vertical") < -0.2f || device.LeftStickY < -0.4f || device.RightStickY < -0.4f) {
                  activate(3);
-            } else if(Input.GetAxis("Vertical") > 0.2f || (float)device.LeftStickY > 0.4f || (float)device.RightStickY > 0.4f) {
+            } else if(Input.GetAxis("Vertical") > 0.2f || device.LeftStickY > 0.4f || device.RightStickY > 0.4f) {
                  activate(4);
             }else{
                 // With no input held the reset waits 0.3 s, so a quick release does not snap back
@@ -46,13 +46,13 @@ public class Preview : MonoBehaviour
 
         // Re-reads input after the delay so a direction pressed meanwhile wins over the reset to
         // neutral.
-        if(Input.GetAxis("Horizontal") < -0.2f || (float)device.LeftStickX < -0.4f || (float)device.RightStickX < -0.4f) {
+        if(Input.GetAxis("Horizontal") < -0.2f || device.LeftStickX < -0.4f || device.RightStickX < -0.4f) {
                  activate(1);
-            } else if(Input.GetAxis("Horizontal") > 0.2f || (float)device.LeftStickX > 0.4f || (float)device.RightStickX > 0.4f) {
+            } else if(Input.GetAxis("Horizontal") > 0.2f || device.LeftStickX > 0.4f || device.RightStickX > 0.4f) {
                  activate(2);
-            } else if(Input.GetAxis("Vertical") < -0.2f || (float)device.LeftStickY < -0.4f || (float)device.RightStickY < -0.4f) {
+            } else if(Input.GetAxis("Vertical") < -0.2f || device.LeftStickY < -0.4f || device.RightStickY < -0.4f) {
                  activate(3);
-            } else if(Input.GetAxis("Vertical") > 0.2f || (float)device.LeftStickY > 0.4f || (float)device.RightStickY > 0.4f) {
+            } else if(Input.GetAxis("Vertical") > 0.2f || device.LeftStickY > 0.4f || device.RightStickY > 0.4f) {
                  activate(4);
             }else{
                 activate(0);
