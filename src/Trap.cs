@@ -17,7 +17,7 @@ public class Trap : MonoBehaviour
     /// parent object is destroyed only if at least one enemy is in range.
     /// </summary>
     void Explosion(){
-        GameObject fxBomb = Instantiate(fx, transform.position, Quaternion.identity);
+        Instantiate(fx, transform.position, Quaternion.identity);
         EnemyHealth[] enemies = FindObjectsOfType<EnemyHealth>(); 
         foreach(EnemyHealth enemy in enemies){
             if(Vector3.Distance(enemy.transform.position, transform.position) < Range){
