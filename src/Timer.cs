@@ -33,7 +33,7 @@ public class Timer : MonoBehaviour
              secondes = "0" + secondes;
         }
         
-        if(timer < 0600) {
+        if(timer < 600) {
             minutes = "0" + minutes;
         }
 
